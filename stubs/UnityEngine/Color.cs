@@ -1,0 +1,6 @@
+// A plain stand-in of the Unity engine.
+namespace UnityEngine;
+
+public struct Color
+{
+}

@@ -1,0 +1,6 @@
+// A plain stand-in of the Unity engine.
+namespace UnityEngine.Events;
+
+public delegate void UnityAction();
+
+public delegate void UnityAction<T0, T1>(T0 arg0, T1 arg1);
