@@ -6,6 +6,7 @@ using UnityEngine.UI;
 GameObject controller = new GameObject("GameController") { tag = "GameController" };
 ScoreManager scoreManager = controller.AddComponent<ScoreManager>();
 KillCounter killCounter = controller.AddComponent<KillCounter>();
+GameObject player = new GameObject("Player");
 
 GameObject apple = Prefab("Apple", true);
 link appleLink = apple.AddComponent<link>();
@@ -27,10 +28,13 @@ controller.AddComponent<Spawn>().objects = new[] { roamer };
 for (int frame = 1; frame <= 60 * 60; frame++)
 {
     Engine.Step(1f / 60);
-    // A Health that has not started yet has none to lose
-    foreach (Health health in Object.FindObjectsOfType<Health>().Where(health => frame % 60 == 0 && health.currentHealth > 0))
+    if (frame % 60 == 0)
     {
-        health.TakeDamage(health.maxHealth, controller);
+        // A Health that has not started yet has none to lose
+        foreach (Health health in Object.FindObjectsOfType<Health>().Where(health => health.currentHealth > 0))
+        {
+            health.TakeDamage(health.maxHealth, player);
+        }
     }
 }
 System.Console.WriteLine("Score: " + scoreManager.score + "\nKills: apples " + killCounter.apples + ", shooters " + killCounter.shooters + ", roamers " + killCounter.roamers);
