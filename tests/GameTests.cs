@@ -168,12 +168,14 @@ public class GameTests
     }
 
     [Fact]
-    public void SettingsLoadTheStoredVolumeAndFullScreen()
+    public void SettingsLoadTheStoredValues()
     {
         PlayerPrefs.SetFloat("Master Volume", 0.5f);
+        PlayerPrefs.SetInt("Quality", 2);
         PlayerPrefs.SetInt("isFull", 1);
+        PlayerPrefs.SetInt("Resolution", 3);
         getSettings settings = new GameObject("Settings").AddComponent<getSettings>();
         Engine.Step(0.1f);
-        Assert.Equal((0.5f, true), (settings.volume, settings.isFullScreen));
+        Assert.Equal((0.5f, 2, true, 3), (settings.volume, settings.qualityIndex, settings.isFullScreen, settings.resolutionIndex));
     }
 }

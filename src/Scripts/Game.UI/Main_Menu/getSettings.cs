@@ -11,8 +11,8 @@ public class getSettings : MonoBehaviour
     void Start()
     {
         volume = PlayerPrefs.GetFloat("Master Volume");
-        qualityIndex = PlayerPrefs.GetInt("Master Volume");
+        qualityIndex = PlayerPrefs.GetInt("Quality");
         isFullScreen = (PlayerPrefs.GetInt("isFull") == 1) ? true : false;
-        resolutionIndex = PlayerPrefs.GetInt("Master Volume");
+        resolutionIndex = PlayerPrefs.GetInt("Resolution");
     }
 }
