@@ -18,7 +18,7 @@ public class link2 : MonoBehaviour
 
     private float scoreAddAmount = 150f;
 
-    Health m_Health1;
+    Health m_Health;
 
     // Start is called before the first frame update
     void Start()
@@ -26,17 +26,17 @@ public class link2 : MonoBehaviour
         scoreManager = GameObject.FindGameObjectWithTag("GameController").GetComponent<ScoreManager>();
         killCounter = GameObject.FindGameObjectWithTag("GameController").GetComponent<KillCounter>();
 
-        m_Health1 = GetComponent<Health>();
+        m_Health = GetComponent<Health>();
 
 
         //HandleErrorIfNullGetComponent is a method that is called to check if a particular item or component has been correctly assigned
-        DebugUtility.HandleErrorIfNullGetComponent<Health, Destructable>(m_Health1, this, apple);
+        DebugUtility.HandleErrorIfNullGetComponent<Health, Destructable>(m_Health, this, apple);
 
         //onDamaged is an event that has 2 parameters, float and GameObject
-        m_Health1.onDamaged += OnDamaged;
+        m_Health.onDamaged += OnDamaged;
 
         //onDie is an event that doesn't have any parameters
-        m_Health1.onDie += OnDie;
+        m_Health.onDie += OnDie;
 
     }
 
