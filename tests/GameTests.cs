@@ -56,7 +56,7 @@ public class GameTests
         {
             prefab.AddComponent<Health>();
         }
-        Health[] healths = prefabs.Select(prefab => ((GameObject)Object.Instantiate(prefab)).GetComponent<Health>()).ToArray();
+        Health[] healths = prefabs.Select(prefab => Object.Instantiate(prefab).GetComponent<Health>()).ToArray();
         PlayerPrefs.SetFloat("High Score", 300f);
         Engine.Step(0.1f);
 

@@ -9,14 +9,14 @@ public class Object
     public string name;
     internal bool destroyed;
 
-    public static Object Instantiate(Object original)
+    public static T Instantiate<T>(T original) where T : Object
     {
-        return ((GameObject)original).Clone();
+        return (T)(Object)((GameObject)(Object)original).Clone();
     }
 
     public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
     {
-        GameObject copy = (GameObject)Instantiate(original);
+        GameObject copy = (GameObject)(Object)Instantiate(original);
         copy.transform.position = position;
         copy.transform.rotation = rotation;
         return (T)(Object)copy;

@@ -27,7 +27,7 @@ public class spawn_health_2 : MonoBehaviour
         y = Random.Range(Min.y, Max.y);
         z = Random.Range(Min.z, Max.z);
 
-        enemy = (GameObject)Instantiate(enemyPrefab);
+        enemy = Instantiate(enemyPrefab);
         enemy.transform.position = new Vector3(x, y, z);
 
         float angle = -90;
@@ -51,7 +51,7 @@ public class spawn_health_2 : MonoBehaviour
             z = Random.Range(Min.z, Max.z);
 
 
-            enemy = (GameObject)Instantiate(enemyPrefab);
+            enemy = Instantiate(enemyPrefab);
             enemy.transform.position = new Vector3(x, y, z);
 
             float angle = -90;

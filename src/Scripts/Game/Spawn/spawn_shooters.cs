@@ -32,7 +32,7 @@ public class spawn_shooters : MonoBehaviour
             y = Random.Range(Min.y, Max.y);
             z = Random.Range(Min.z, Max.z);
 
-            enemy = (GameObject)Instantiate(enemyPrefab);
+            enemy = Instantiate(enemyPrefab);
             enemy.transform.position = new Vector3(x, y, z);
 
             float angle = -90;
