@@ -12,7 +12,7 @@ public class getSettings : MonoBehaviour
     {
         volume = PlayerPrefs.GetFloat("Master Volume");
         qualityIndex = PlayerPrefs.GetInt("Quality");
-        isFullScreen = (PlayerPrefs.GetInt("isFull") == 1) ? true : false;
+        isFullScreen = PlayerPrefs.GetInt("isFull") == 1;
         resolutionIndex = PlayerPrefs.GetInt("Resolution");
     }
 }
