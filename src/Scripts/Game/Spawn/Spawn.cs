@@ -15,9 +15,9 @@ public class Spawn : MonoBehaviour
 
     void respawn()
     {
-        spawnPosition.x = UnityEngine.Random.Range(-17, 17);
+        spawnPosition.x = Random.Range(-17, 17);
         spawnPosition.y = 0.5f;
-        spawnPosition.z = UnityEngine.Random.Range(-17, 17);
+        spawnPosition.z = Random.Range(-17, 17);
 
         GameObject original = objects[Random.Range(0, objects.Length)];
         Instantiate(original, spawnPosition, original.transform.rotation);
